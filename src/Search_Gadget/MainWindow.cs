@@ -73,6 +73,7 @@ namespace Search_Gadget
                     return;
                 }
             }
+            (FindResource("StoryboardDisableButtons") as Storyboard).Stop();
             (FindResource("StoryboardSearch") as Storyboard).Begin();
         }
 
