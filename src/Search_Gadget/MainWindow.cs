@@ -30,7 +30,7 @@ namespace Search_Gadget
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                Close();
+                Dispatcher.BeginInvoke(new Action(Close));
             }
         }
 

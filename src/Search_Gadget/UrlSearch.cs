@@ -17,7 +17,7 @@ namespace Search_Gadget
 
             if (!string.IsNullOrEmpty(module.Matter) && !string.IsNullOrEmpty(module.MatterKey))
             {
-                url += string.Format("&matter={0}&matterKey={1}", module.Matter, module.MatterKey);
+                url += string.Format("&matter={0}&matterKey={1}", HttpUtility.UrlEncode(module.Matter), HttpUtility.UrlEncode(module.MatterKey));
             }
 
             return url;

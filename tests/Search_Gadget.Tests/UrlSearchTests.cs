@@ -26,11 +26,15 @@ public class UrlSearchTests
     }
 
     [Fact]
-    public void MatterNeedsBothMatterAndMatterKey()
+    public void MatterNeedsBothMatterAndMatterKeyAndIsEncoded()
     {
         var module = new Module { Tab = "1", ResultsPage = "R.aspx", SearchPage = "S.aspx", Matter = "5" };
         string url = UrlSearch.Load(new Config { Url = "http://h" }, new User("ana", "pw"), module, "ley", true, false);
 
         Assert.DoesNotContain("matter", url);
+
+        module.MatterKey = "obras & servicios";
+        url = UrlSearch.Load(new Config { Url = "http://h" }, new User("ana", "pw"), module, "ley", true, false);
+        Assert.EndsWith("&matter=5&matterKey=obras+%26+servicios", url);
     }
 }
