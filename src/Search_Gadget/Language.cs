@@ -85,11 +85,11 @@ namespace Search_Gadget
 
             byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(decryptContent);
             MemoryStream stream = new MemoryStream(byteArray);
-            var config = (Languages)_xmlSerializer.Deserialize(stream);
+            var languages = (Languages)_xmlSerializer.Deserialize(stream);
             stream.Close();
 
             //configurando el file
-            _instance = config.FirstOrDefault(x => x.Id == id);
+            _instance = languages.FirstOrDefault(x => x.Id == id);
         }
 
         #endregion
